@@ -1,0 +1,82 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media;
+using System.Xml.Serialization;
+
+namespace Notizzettel
+{
+    /// <summary>
+    /// Interaction logic for MainWindow.xaml
+    /// </summary>
+    public partial class MainWindow : Window
+    {
+        private List<Notiz> notizen = new List<Notiz>();
+
+        public MainWindow()
+        {
+            InitializeComponent();
+
+            // Nothing to restore on first start, when the file does not exist yet.
+            if (File.Exists("notizen.xml"))
+            {
+                FileStream data = new FileStream("notizen.xml", FileMode.Open);
+                XmlSerializer WaitForSerializationFinish = new XmlSerializer(
+                    typeof(List<Notizdaten>)
+                );
+                List<Notizdaten> savedata =
+                    (List<Notizdaten>)WaitForSerializationFinish.Deserialize(data);
+                data.Close();
+
+                foreach (Notizdaten d in savedata)
+                {
+                    // The black brush is only a placeholder; setting Daten right after replaces
+                    // the colour and title.
+                    Notiz neu = new Notiz(Brushes.Black);
+                    neu.Daten = d;
+                    neu.Show();
+                    notizen.Add(neu);
+                }
+            }
+        }
+
+        private void Button_Click(object sender, RoutedEventArgs e)
+        {
+            // The note takes the clicked button's background as its colour.
+            Notiz newNotprgram = new Notiz((sender as Button).Background);
+            notizen.Add(newNotprgram);
+            newNotprgram.Show();
+        }
+
+        private void Window_Closing(object sender, CancelEventArgs e)
+        {
+            // FileMode.Create truncates any earlier file, so notes closed this session are dropped
+            // from it.
+            FileStream data = new FileStream("notizen.xml", FileMode.Create);
+            XmlSerializer WaitForSerializationComplete = new XmlSerializer(
+                typeof(List<Notizdaten>)
+            );
+            List<Notizdaten> savedata = new List<Notizdaten>();
+
+            foreach (Notiz n in notizen)
+            {
+                // Only notes still loaded are saved; a note the user already closed stays in the
+                // list but is skipped.
+                if (n.IsLoaded)
+                    savedata.Add(n.Daten);
+            }
+
+            WaitForSerializationComplete.Serialize(data, savedata);
+            data.Close();
+
+            // Closing the notes after saving, so their data is read while their windows still
+            // exist.
+            foreach (Notiz n in notizen)
+            {
+                n.Close();
+            }
+        }
+    }
+}
