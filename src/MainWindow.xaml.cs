@@ -22,7 +22,9 @@ namespace Notizzettel
             // Nothing to restore on first start, when the file does not exist yet.
             if (File.Exists("notizen.xml"))
             {
-                FileStream data = new FileStream("notizen.xml", FileMode.Open);
+                // Read whole and closed at once, so a file that fails to deserialize is not left
+                // open.
+                MemoryStream data = new MemoryStream(File.ReadAllBytes("notizen.xml"));
                 XmlSerializer WaitForSerializationFinish = new XmlSerializer(
                     typeof(List<Notizdaten>)
                 );
@@ -52,9 +54,10 @@ namespace Notizzettel
 
         private void Window_Closing(object sender, CancelEventArgs e)
         {
-            // FileMode.Create truncates any earlier file, so notes closed this session are dropped
-            // from it.
-            FileStream data = new FileStream("notizen.xml", FileMode.Create);
+            // The notes are serialized in memory first, so a failed serialization leaves the
+            // earlier file whole; File.WriteAllBytes then replaces it, so notes closed this session
+            // are dropped from it.
+            MemoryStream data = new MemoryStream();
             XmlSerializer WaitForSerializationComplete = new XmlSerializer(
                 typeof(List<Notizdaten>)
             );
@@ -69,6 +72,7 @@ namespace Notizzettel
             }
 
             WaitForSerializationComplete.Serialize(data, savedata);
+            File.WriteAllBytes("notizen.xml", data.ToArray());
             data.Close();
 
             // Closing the notes after saving, so their data is read while their windows still
