@@ -25,11 +25,11 @@ namespace Notizzettel
                 // Read whole and closed at once, so a file that fails to deserialize is not left
                 // open.
                 MemoryStream data = new MemoryStream(File.ReadAllBytes("notizen.xml"));
-                XmlSerializer WaitForSerializationFinish = new XmlSerializer(
+                XmlSerializer serializer = new XmlSerializer(
                     typeof(List<Notizdaten>)
                 );
                 List<Notizdaten> savedata =
-                    (List<Notizdaten>)WaitForSerializationFinish.Deserialize(data);
+                    (List<Notizdaten>)serializer.Deserialize(data);
                 data.Close();
 
                 foreach (Notizdaten d in savedata)
@@ -58,7 +58,7 @@ namespace Notizzettel
             // earlier file whole; File.WriteAllBytes then replaces it, so notes closed this session
             // are dropped from it.
             MemoryStream data = new MemoryStream();
-            XmlSerializer WaitForSerializationComplete = new XmlSerializer(
+            XmlSerializer serializer = new XmlSerializer(
                 typeof(List<Notizdaten>)
             );
             List<Notizdaten> savedata = new List<Notizdaten>();
@@ -71,7 +71,7 @@ namespace Notizzettel
                     savedata.Add(n.Daten);
             }
 
-            WaitForSerializationComplete.Serialize(data, savedata);
+            serializer.Serialize(data, savedata);
             File.WriteAllBytes("notizen.xml", data.ToArray());
             data.Close();
 
