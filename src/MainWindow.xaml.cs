@@ -47,9 +47,9 @@ namespace Notizzettel
         private void Button_Click(object sender, RoutedEventArgs e)
         {
             // The note takes the clicked button's background as its colour.
-            Notiz newNotprgram = new Notiz((sender as Button).Background);
-            notizen.Add(newNotprgram);
-            newNotprgram.Show();
+            Notiz neu = new Notiz((sender as Button).Background);
+            notizen.Add(neu);
+            neu.Show();
         }
 
         private void Window_Closing(object sender, CancelEventArgs e)
